@@ -1,0 +1,6 @@
+namespace Valtanix.Logging
+{
+	public interface ILoggerConfiguratorModule
+	{
+	}
+}
